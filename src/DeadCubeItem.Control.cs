@@ -10,6 +10,7 @@ namespace SydaTia.Game
 
 		private void OnEnable()
 		{
+			transform.localScale=Vector3.one;
 			if ((LevelControl.S.GetStageID()==TDLevelTable.dataList[0].id)&&(LevelControl.S.score<=10))
 			{
 				transform.localScale=Vector3.zero;

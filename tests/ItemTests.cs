@@ -11,9 +11,12 @@ public class ItemTests
 	{
 		LevelControl.S.stage = TDLevelTable.dataList[0];
 		LevelControl.S.score = 10;
-		Assert.Equal(Vector3.zero, new GameObject("Hidden").AddComponent<DeadCubeItem>().transform.localScale);
-		LevelControl.S.stage = TDLevelTable.dataList[1];
 		var cube = new GameObject("DeadCube").AddComponent<DeadCubeItem>().transform;
+		Assert.Equal(Vector3.zero, cube.localScale);
+		cube.gameObject.SetActive(false);
+		LevelControl.S.stage = TDLevelTable.dataList[1];
+		cube.gameObject.SetActive(true);
+		Assert.Equal(Vector3.one, cube.localScale);
 		DOTween.ManualUpdate(1);
 		Assert.Equal(90f, cube.localEulerAngles.y);
 		cube.gameObject.SetActive(false);
