@@ -117,7 +117,7 @@ namespace SydaTia.Game
             effect.transform.SetParent(hitRoot);
             effect.transform.position = worldPosition;
             // A random yaw makes marks look different from one another.
-            effect.transform.rotation = Quaternion.Euler(0, (float)RandomHelper.Range(0, 360), 0);
+            effect.transform.rotation = Quaternion.Euler(0, RandomHelper.Range(0, 360), 0);
             // Keeps the hit's x and z, but sets the height to 0.1 in hitRoot's local space,
             // whatever the world height of the hit.
             var pos = effect.transform.localPosition;
