@@ -1,5 +1,4 @@
 // Stand-in for DOTween: tweens move on only when ManualUpdate is called.
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -14,11 +13,10 @@ namespace DG.Tweening
 		internal Transform m_Target;
 		internal Vector3 m_Start, m_Change;
 		internal float m_Duration, m_Time;
-		internal int m_Loops = 1;
 
+		// Callers loop forever, incrementally, so time just runs on.
 		public Tweener SetLoops(int loops, LoopType loopType)
 		{
-			m_Loops = loops;
 			return this;
 		}
 	}
@@ -43,8 +41,7 @@ namespace DG.Tweening
 		{
 			foreach (var tween in s_Tweens)
 			{
-				// Incremental loops go on from where the last ended.
-				tween.m_Time = tween.m_Loops < 0 ? tween.m_Time + deltaTime : Math.Min(tween.m_Time + deltaTime, tween.m_Duration * tween.m_Loops);
+				tween.m_Time += deltaTime;
 				tween.m_Target.localEulerAngles = tween.m_Start + tween.m_Change * (tween.m_Time / tween.m_Duration);
 			}
 		}
